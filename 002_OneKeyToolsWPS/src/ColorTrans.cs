@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Word = Microsoft.Office.Interop.Word;
 
 
 namespace OneKeyTools_WPS

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using System.Windows.Forms;
+using Office = Microsoft.Office.Core;
 
 namespace OneKeyTools_WPS
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Color = System.Drawing.Color;
 using Office = Microsoft.Office.Core;
 using Point = System.Drawing.Point;
-using ppt = Microsoft.Office.Interop.PowerPoint;
+using ppt = PowerPoint;
 
 
 namespace OneKeyTools_WPS {

@@ -1,10 +1,8 @@
 using AddInDesignerObjects;
 using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using System;
 using System.Windows.Forms;
 using System.Linq;
-using OneKeyTools_WPS.Properties;
 
 namespace OneKeyTools_WPS
 

@@ -3,9 +3,7 @@ using AddInDesignerObjects;
 using Microsoft.Office.Core;
 using Microsoft.VisualBasic;
 using System.IO;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Office = Microsoft.Office.Core;
-using MSForms = Microsoft.Vbe.Interop.Forms;
 using System.Windows.Forms;
 using System.Diagnostics;
 

@@ -5,11 +5,8 @@ using System.Diagnostics;
 using System.Drawing;
 
 using OfficeCore = Microsoft.Office.Core;
-using Word = Microsoft.Office.Interop.Word;
 using Office = Microsoft.Office.Core;
 using Extensibility = AddInDesignerObjects;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using OneKeyTools_WPS.OneKey;
 using NAudio.Wave;
 
 namespace OneKeyTools_WPS
@@ -23,6 +20,8 @@ namespace OneKeyTools_WPS
         public static Object wpp;
 
         private Bitmap nbmp;
+        private ColorTrans ct = new ColorTrans();
+        private PicBlending pb = new PicBlending();
 
 
         #region WPS功能区（基于Ribbon）
