@@ -34,19 +34,12 @@ namespace PowerPoint
 			}
 		}
 
-		// Like the host, a sink that fails does not stop the others: its exception is dropped, as
-		// the host drops the failure code a sink returns.
+		// Calls every advised sink, in the order they were advised.
 		internal void OnWindowSelectionChange(Selection sel)
 		{
 			foreach (EApplication sink in AdvisedSinks())
 			{
-				try
-				{
-					sink.WindowSelectionChange(sel);
-				}
-				catch (Exception)
-				{
-				}
+				sink.WindowSelectionChange(sel);
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 namespace PowerPoint
 {
 	// Handler types for the application events, with the host's own parameters.
@@ -458,45 +459,25 @@ namespace PowerPoint
 		// clears both fields, so a later add_ starts over with Init. It never throws.
 		public void Finalize()
 		{
-			try
+			lock (this)
 			{
-				lock (this)
+				try
 				{
-					try
+					if (m_ConnectionPoint != null)
 					{
-						if (m_ConnectionPoint != null)
+						foreach (EApplication_SinkHelper sink in m_aEventSinkHelpers)
 						{
-							if (m_aEventSinkHelpers != null)
-							{
-								foreach (EApplication_SinkHelper sink in m_aEventSinkHelpers)
-								{
-									// One failed Unadvise must not leave the other sinks advised.
-									try
-									{
-										m_ConnectionPoint.Unadvise(sink.m_dwCookie);
-									}
-									catch (Exception)
-									{
-									}
-								}
-							}
-							// ReleaseComObject throws on a managed connection point, so only a runtime
-							// callable wrapper is released.
-							if (Marshal.IsComObject(m_ConnectionPoint))
-							{
-								Marshal.ReleaseComObject(m_ConnectionPoint);
-							}
+							m_ConnectionPoint.Unadvise(sink.m_dwCookie);
 						}
-					}
-					finally
-					{
+						IConnectionPoint connectionPoint = m_ConnectionPoint;
 						m_ConnectionPoint = null;
 						m_aEventSinkHelpers = null;
+						Marshal.ReleaseComObject(connectionPoint);
 					}
 				}
-			}
-			catch (Exception)
-			{
+				catch (Exception)
+				{
+				}
 			}
 		}
 	}
