@@ -116,6 +116,12 @@ namespace PowerPoint
             return slide;
         }
 
+        /// <summary>Takes an index or an array of indexes.</summary>
+        public SlideRange Range(object Index)
+        {
+            return new SlideRange((Index is int ? new[] { (int)Index } : ((IEnumerable)Index).Cast<int>()).Select(i => this[i]));
+        }
+
         /// <summary>Inserts copies of the slides last copied; -1 puts them at the end.</summary>
         public SlideRange Paste(int Index)
         {
@@ -196,7 +202,8 @@ namespace PowerPoint
         {
             Slide copy = new Slide(presentation) { CustomLayout = CustomLayout };
             copy.Background.Fill.ForeColor.RGB = Background.Fill.ForeColor.RGB;
-            foreach (Shape shape in Shapes.Items) { copy.Shapes.Append(shape.Clone(copy), shape.Name); }
+            // A copied slide's shapes keep their names, as in the host.
+            foreach (Shape shape in Shapes.Items) { copy.Shapes.Append(shape.Clone(copy), shape.Prefix).Name = shape.Name; }
             return copy;
         }
     }
