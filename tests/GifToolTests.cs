@@ -43,8 +43,7 @@ namespace OneKeyTools_WPS.Tests
                 ((NumericUpDown)find("numInterval")).Value = 300;
                 // Mono cannot start a command line that ends in "\" (the folder does, as in the
                 // exports): opening the folder throws there, after the GIF is written.
-                try { Assert.Empty(Host.Messages(((Button)find("btnCreate")).PerformClick)); }
-                catch (Win32Exception) { }
+                Assert.Throws<Win32Exception>(() => Host.Messages(((Button)find("btnCreate")).PerformClick));
 
                 using (Bitmap gif = new Bitmap(Path.Combine(folder, "deck_2.gif")))
                 {

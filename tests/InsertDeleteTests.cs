@@ -18,10 +18,9 @@ namespace OneKeyTools_WPS.Tests
 
         private static Shape Media(Slide slide) { return slide.Shapes.AddMediaObject2("m.mp3", F, T, 0, 0, 50, 50); }
 
-        /// <summary>Several slides are picked in the host's slide pane, a click the object model has no call for.</summary>
         private static void SelectSlides(Host host, params Slide[] slides)
         {
-            host.App.ActiveWindow.Select(PpSelectionType.ppSelectionSlides, new Shape[0], slides, null);
+            host.App.ActivePresentation.Slides.Range(slides.Select(s => s.SlideIndex).ToArray()).Select();
         }
 
         private static void Link(Shape shape, PpMouseActivation when)

@@ -18,7 +18,7 @@ namespace OneKeyTools_WPS
         public int Rgb2Hsl(int r, int g, int b)
         {
             // Returns h + s*256 + l*65536. For example, pure red (255,0,0) gives h=0, s=255,
-            // l=128, which packs to 8454400.
+            // l=128, which packs to 8453888.
             float h = 0, s = 0, l = 0;
             float maxVal = Math.Max(Math.Max(r, g), b);
             float minVal = Math.Min(Math.Min(r, g), b);
