@@ -55,17 +55,13 @@ namespace PowerPoint
             Select(PpSelectionType.ppSelectionShapes, shapes, new Slide[0], null);
         }
 
-        /// <summary>A deleted shape or slide leaves the selection, as in the host.</summary>
-        internal void Forget(Shape shape, Slide slide)
+        /// <summary>A deleted shape leaves the selection, as in the host.</summary>
+        internal void Forget(Shape shape)
         {
-            bool shapeGone = SelShapes.Any(s => s.IsWithin(shape)) || (SelText != null && SelText.Holder.Owner.IsWithin(shape));
-            bool slideGone = slide != null && (SelSlides.Contains(slide) || SelShapes.Any(s => s.Slide == slide) || (SelText != null && SelText.Holder.Owner.Slide == slide));
-            if (!shapeGone && !slideGone) { return; }
-            List<Shape> rest = SelShapes.Where(s => !s.IsWithin(shape) && s.Slide != slide).ToList();
-            List<Slide> slides = SelSlides.Where(s => s != slide).ToList();
-            if (rest.Count > 0) { Select(PpSelectionType.ppSelectionShapes, rest, slides, null); }
-            else if (slides.Count > 0) { Select(PpSelectionType.ppSelectionSlides, rest, slides, null); }
-            else { Select(PpSelectionType.ppSelectionNone, rest, slides, null); }
+            if (SelText != null && SelText.Holder.Owner.IsWithin(shape)) { Select(PpSelectionType.ppSelectionNone, new Shape[0], new Slide[0], null); }
+            if (!SelShapes.Any(s => s.IsWithin(shape))) { return; }
+            List<Shape> rest = SelShapes.Where(s => !s.IsWithin(shape)).ToList();
+            Select(rest.Count > 0 ? PpSelectionType.ppSelectionShapes : PpSelectionType.ppSelectionNone, rest, new Slide[0], null);
         }
     }
 

@@ -231,7 +231,7 @@ namespace PowerPoint
         {
             if (ParentGroup != null) { ParentGroup.Members.Remove(this); }
             else { Slide.Shapes.Items.Remove(this); }
-            Slide.Presentation.App.ActiveWindow.Forget(this, null);
+            Slide.Presentation.App.ActiveWindow.Forget(this);
         }
 
         /// <summary>
