@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -213,6 +214,30 @@ namespace OneKeyTools_WPS.Tests
             Assert.Equal(new[] { 100f, 100f, 300f, 300f }, Place(a).Concat(Place(t)));
             Assert.Equal(new[] { 0f, 0f }, new[] { a.Rotation, t.Rotation });
             Assert.Equal("甲", t.TextFrame.TextRange.Text);
+        }
+
+        [Fact]
+        public void EachWindowShowsAllItsControlsInsideItsClientArea()
+        {
+            Host host = new Host();
+            foreach (string id in new[] { "EnhancedAlign", "ClassicsAlign", "EnhancedRotation", "BatchDuplicate", "RectangleCopy", "TextUnite" })
+            {
+                Window(host, id, form =>
+                {
+                    var inner = new Stack<Control>(form.Controls.Cast<Control>());
+                    while (inner.Count > 0)
+                    {
+                        Control c = inner.Pop();
+                        Rectangle r = c.Bounds;
+                        for (Control p = c.Parent; p != null; r.Offset(p.Location), p = p.Parent)
+                        {
+                            Assert.True(p.ClientRectangle.Contains(r), id + "." + c.Name + " " + r + " outside " + p.ClientRectangle);
+                            if (p == form) break;
+                        }
+                        foreach (Control child in c.Controls) inner.Push(child);
+                    }
+                });
+            }
         }
     }
 }

@@ -53,9 +53,15 @@ namespace OneKeyTools_WPS
             form.Text = title;
             form.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             form.StartPosition = FormStartPosition.CenterScreen;
-            form.AutoSize = true;
-            form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            form.Controls.Add(new FlowLayoutPanel { AutoSize = true, MaximumSize = new Size(300, 0), Padding = new Padding(6) });
+            form.ClientSize = new Size(300, 300);
+            FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(6) };
+            form.Controls.Add(panel);
+            // The height follows the last control when the form loads: Mono doesn't size an auto-sized panel.
+            form.Load += (s, e) =>
+            {
+                Control last = panel.Controls[panel.Controls.Count - 1];
+                form.ClientSize = new Size(300, last.Bottom + last.Margin.Bottom + panel.Padding.Bottom);
+            };
         }
 
         internal static T Input<T>(Form form, string label, T input) where T : Control
