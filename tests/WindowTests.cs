@@ -232,7 +232,6 @@ namespace OneKeyTools_WPS.Tests
                         for (Control p = c.Parent; p != null; r.Offset(p.Location), p = p.Parent)
                         {
                             Assert.True(p.ClientRectangle.Contains(r), id + "." + c.Name + " " + r + " outside " + p.ClientRectangle);
-                            if (p == form) break;
                         }
                         foreach (Control child in c.Controls) inner.Push(child);
                     }

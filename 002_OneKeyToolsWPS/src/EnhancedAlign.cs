@@ -60,7 +60,7 @@ namespace OneKeyTools_WPS
             form.Load += (s, e) =>
             {
                 Control last = panel.Controls[panel.Controls.Count - 1];
-                form.ClientSize = new Size(300, last.Bottom + last.Margin.Bottom + panel.Padding.Bottom);
+                form.ClientSize = new Size(form.ClientSize.Width, last.Bottom + last.Margin.Bottom + panel.Padding.Bottom);
             };
         }
 
