@@ -91,6 +91,14 @@ namespace OneKeyTools_WPS.Tests
         }
 
         [Fact]
+        public void NrgbAndNrgb2ReadTheAmountAfterSeveralSeparators()
+        {
+            ColorTrans ct = new ColorTrans();
+            Assert.Equal(Rgb(120, 0, 0), ct.Nrgb("r, 20", Rgb(100, 0, 0)));
+            Assert.Equal(Rgb(120, 0, 0), ct.Nrgb2("r  10", Rgb(100, 0, 0), 2));
+        }
+
+        [Fact]
         public void WeltHSLStepsHueSaturationAndLightnessBetweenTheEndShapes()
         {
             Host host = new Host();
@@ -285,6 +293,9 @@ namespace OneKeyTools_WPS.Tests
             PowerPoint.Shape[] pair = Rects(host, Rgb(128, 0, 0), Rgb(0, 128, 0));
             host.Select(Group(host, pair));
             foreach (string job in jobs) { Assert.Equal(new[] { "组合内需有三个以上形状" }, host.Click(job)); }
+            // Slides selected in the thumbnail pane are none of those selections: nothing happens.
+            host.App.ActivePresentation.Slides.Range(new[] { 1 }).Select();
+            foreach (string job in jobs) { Assert.Empty(host.Click(job)); }
             Assert.Equal(new[] { Rgb(128, 0, 0), Rgb(0, 128, 0) }, Fills(pair));
         }
     }

@@ -160,9 +160,9 @@ namespace OneKeyTools_WPS
         public int Nrgb(string txt, int rgb)
         {
             // The command is split on a space, a comma or a full-width comma, for example "h 20",
-            // "h,20" or "h，20". Two separators in a row make an empty token, so int.Parse on
-            // txts[1] throws. A command with no amount throws an index exception.
-            string[] txts = txt.Trim().Split(new char[] { char.Parse(" "), char.Parse(","), char.Parse("，") }).ToArray();
+            // "h,20" or "h，20". Empty tokens between separators are dropped, so "h, 20" reads as
+            // "h 20". A command with no amount throws an index exception.
+            string[] txts = txt.Trim().Split(new char[] { char.Parse(" "), char.Parse(","), char.Parse("，") }, StringSplitOptions.RemoveEmptyEntries).ToArray();
             string txt1 = Convert.ToString(txts[0]);
             int txt2 = int.Parse(txts[1]);
 
@@ -297,7 +297,7 @@ namespace OneKeyTools_WPS
         /// </summary>
         public int Nrgb2(string txt, int rgb, int a)
         {
-            string[] txts = txt.Trim().Split(new char[] { char.Parse(" "), char.Parse(","), char.Parse("，") }).ToArray();
+            string[] txts = txt.Trim().Split(new char[] { char.Parse(" "), char.Parse(","), char.Parse("，") }, StringSplitOptions.RemoveEmptyEntries).ToArray();
             string txt1 = Convert.ToString(txts[0]);
             // The parsed step is multiplied by a. For example, "l 5" with a=3 shifts lightness by
             // 15 before clamping. A large product can overflow int without any error.

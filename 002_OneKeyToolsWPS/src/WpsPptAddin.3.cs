@@ -176,8 +176,8 @@ namespace OneKeyTools_WPS
                 }
             }
             else if (selection.Type == PowerPoint.PpSelectionType.ppSelectionShapes  //第二种情形：选中形状
-                || (selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup   && (selection.ShapeRange.Count == 1     //选中一个组合
-                || (selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoPicture || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine)   && selection.ShapeRange.Count >= 3)))      //选中3个及以上形状
+                && (selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup   && selection.ShapeRange.Count == 1     //选中一个组合
+                || (selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoPicture || selection.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine)   && selection.ShapeRange.Count >= 3))      //选中3个及以上形状
             {
                 PowerPoint.ShapeRange shapes = selection.ShapeRange;
                 // When members inside a group are selected, the child range is used so that

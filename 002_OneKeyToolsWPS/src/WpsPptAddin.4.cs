@@ -27,7 +27,7 @@ namespace OneKeyTools_WPS {
                     "3.选中一个组合内三个以上形状" + Environment.NewLine +
                     "4.选中文字");
             } else if (!(sel.Type == ppt.PpSelectionType.ppSelectionShapes && sel.ShapeRange.Count == 1 && sel.ShapeRange.HasTextFrame == ppt.MsoTriState.msoTrue && sel.ShapeRange.TextFrame.HasText == ppt.MsoTriState.msoTrue || sel.Type == ppt.PpSelectionType.ppSelectionText)) {
-                if (sel.Type == ppt.PpSelectionType.ppSelectionShapes || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoGroup && (sel.ShapeRange.Count == 1 || (sel.ShapeRange[1].Type == ppt.MsoShapeType.msoFreeform || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoAutoShape || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoPicture || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoLine) && sel.ShapeRange.Count >= 3)) {
+                if (sel.Type == ppt.PpSelectionType.ppSelectionShapes && (sel.ShapeRange[1].Type == ppt.MsoShapeType.msoGroup && sel.ShapeRange.Count == 1 || (sel.ShapeRange[1].Type == ppt.MsoShapeType.msoFreeform || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoAutoShape || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoPicture || sel.ShapeRange[1].Type == ppt.MsoShapeType.msoLine) && sel.ShapeRange.Count >= 3)) {
                     ppt.ShapeRange shapes = sel.ShapeRange;
                     //选择子对象
                     if (sel.HasChildShapeRange) {

@@ -105,7 +105,7 @@ namespace OneKeyTools_WPS
                     }
                 }
             }
-            else if (s.Type == PowerPoint.PpSelectionType.ppSelectionShapes || (s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup && (s.ShapeRange.Count == 1 || ((s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoPicture || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine) && s.ShapeRange.Count >= 3))))
+            else if (s.Type == PowerPoint.PpSelectionType.ppSelectionShapes && (s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup && s.ShapeRange.Count == 1 || ((s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoPicture || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine) && s.ShapeRange.Count >= 3)))
             {
                 
                 var shapes = s.ShapeRange;
@@ -473,7 +473,7 @@ namespace OneKeyTools_WPS
                     System.Windows.Forms.MessageBox.Show("所选的第一个和最后一个颜色的RGB值相同，不能进行随机补色");
                 }
             }
-            else if (s.Type == PowerPoint.PpSelectionType.ppSelectionShapes || (s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup && (s.ShapeRange.Count == 1 || ((s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine) && s.ShapeRange.Count >= 3))))
+            else if (s.Type == PowerPoint.PpSelectionType.ppSelectionShapes && (s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoGroup && s.ShapeRange.Count == 1 || ((s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoFreeform || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoAutoShape || s.ShapeRange[1].Type == PowerPoint.MsoShapeType.msoLine) && s.ShapeRange.Count >= 3)))
             {
                 var shapes = s.ShapeRange;
                 if (s.HasChildShapeRange)
