@@ -146,9 +146,11 @@ namespace OneKeyTools_WPS.Tests
         public void DeleteTextMarginZeroesTheMarginsOfTheSelectedShapes()
         {
             Host host = new Host();
-            Shape t = host.Text("a"), r = host.Rect(0, 0, 50, 50), other = host.Text("b");
-            host.Select(t, r);
+            Shape t = host.Text("a"), r = host.Rect(0, 0, 50, 50), other = host.Text("b"), picture = Picture(host.Slide);
+            host.Select(t, r, picture);
             Assert.Empty(host.Click("DeleteTextMargin"));
+            // A picture has no text frame: nothing is written to it.
+            Assert.Equal(7.2f, picture.TextFrame.MarginLeft);
             foreach (Shape s in new[] { t, r })
             {
                 Assert.Equal(new[] { 0f, 0, 0, 0 }, new[] { s.TextFrame.MarginLeft, s.TextFrame.MarginRight, s.TextFrame.MarginTop, s.TextFrame.MarginBottom });
@@ -320,6 +322,7 @@ namespace OneKeyTools_WPS.Tests
                 Assert.Equal(new[] { "TextBox 2", "Group 5" }, Names(s.Shapes));
                 Assert.Equal(new[] { "", "" }, new[] { s.Shapes[1].TextFrame.TextRange.Text, s.Shapes[2].GroupItems[1].TextFrame.TextRange.Text });
                 Assert.Equal(new[] { 0f, 0, 0, 0 }, new[] { s.Shapes[1].TextFrame.MarginLeft, s.Shapes[1].TextFrame.MarginRight, s.Shapes[1].TextFrame.MarginTop, s.Shapes[1].TextFrame.MarginBottom });
+                Assert.Equal(7.2f, s.Shapes[2].TextFrame.MarginLeft);
                 Assert.Equal(new[] { T, T }, new[] { s.Shapes[1].LockAspectRatio, s.Shapes[2].LockAspectRatio });
                 Assert.Equal(0, s.Hyperlinks.Count);
             }

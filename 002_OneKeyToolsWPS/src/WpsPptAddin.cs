@@ -593,7 +593,8 @@ namespace OneKeyTools_WPS
                 for (int i = 1; i <= vShapeRange.Count; i++)
                 {
                     PowerPoint.Shape vShape = vShapeRange[i];
-                    // All four margins are written without first checking HasTextFrame.
+                    // Shapes without a text frame (pictures, lines, media) are passed over.
+                    if (vShape.HasTextFrame != PowerPoint.MsoTriState.msoTrue) { continue; }
                     vShape.TextFrame.MarginLeft = 0;
                     vShape.TextFrame.MarginRight = 0;
                     vShape.TextFrame.MarginTop = 0;
@@ -606,6 +607,7 @@ namespace OneKeyTools_WPS
                 {
                     foreach (PowerPoint.Shape vShape in vslide.Shapes)
                     {
+                        if (vShape.HasTextFrame != PowerPoint.MsoTriState.msoTrue) { continue; }
                         vShape.TextFrame.MarginLeft = 0;
                         vShape.TextFrame.MarginRight = 0;
                         vShape.TextFrame.MarginTop = 0;
@@ -789,7 +791,7 @@ namespace OneKeyTools_WPS
 
                     // Text-level links are checked on the whole text range, so links on individual
                     // runs can be left when the range reports a mixed action.
-                    if (vShape.TextFrame.HasText == PowerPoint.MsoTriState.msoTrue)
+                    if (vShape.HasTextFrame == PowerPoint.MsoTriState.msoTrue && vShape.TextFrame.HasText == PowerPoint.MsoTriState.msoTrue)
                     {
                         if (vShape.TextFrame.TextRange.ActionSettings[PowerPoint.PpMouseActivation.ppMouseClick].Action != PowerPoint.PpActionType.ppActionNone) { vShape.TextFrame.TextRange.ActionSettings[PowerPoint.PpMouseActivation.ppMouseClick].Hyperlink.Delete(); }
                         if (vShape.TextFrame.TextRange.ActionSettings[PowerPoint.PpMouseActivation.ppMouseOver].Action != PowerPoint.PpActionType.ppActionNone) { vShape.TextFrame.TextRange.ActionSettings[PowerPoint.PpMouseActivation.ppMouseOver].Hyperlink.Delete(); }
