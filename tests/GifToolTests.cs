@@ -59,6 +59,11 @@ namespace OneKeyTools_WPS.Tests
                     }
                 }
 
+                // With deck_1.jpg gone the count alone gives deck_2.gif again: that name is taken, so deck_3.gif.
+                File.Delete(Path.Combine(folder, "deck_1.jpg"));
+                Assert.Throws<Win32Exception>(() => Host.Messages(((Button)find("btnCreate")).PerformClick));
+                Assert.True(File.Exists(Path.Combine(folder, "deck_3.gif")));
+
                 ((Button)find("btnClear")).PerformClick();
                 Assert.Equal(new[] { "请先添加图片" }, Host.Messages(((Button)find("btnCreate")).PerformClick));
                 Assert.Equal(2, Directory.GetFiles(folder).Length);

@@ -141,6 +141,27 @@ namespace OneKeyTools_WPS.Tests
         }
 
         [Fact]
+        public void Export2JPGOfAnUnsavedPresentationMakesTheElementsFolderOnTheDesktop()
+        {
+            Host host = new Host();
+            string name = Path.GetFileName(dir);
+            string desktop = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), name + " 的元素");
+            string root = Path.Combine(Path.GetPathRoot(dir), name + " 的元素");
+            host.App.ActivePresentation.Name = name + ".pptx";
+            host.Select(host.Rect(0, 0, 40, 20));
+            try
+            {
+                Assert.Throws<Win32Exception>(() => host.Click("Export2JPG"));
+                Assert.True(Directory.Exists(desktop));
+                Assert.False(Directory.Exists(root));
+            }
+            finally
+            {
+                foreach (string folder in new[] { desktop, root }) { if (Directory.Exists(folder)) { Directory.Delete(folder, true); } }
+            }
+        }
+
+        [Fact]
         public void ExportsWithNothingSelectedSayWhatTheyExportAndMakeNoFolder()
         {
             Host host = new Host();

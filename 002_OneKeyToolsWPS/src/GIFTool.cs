@@ -9,8 +9,8 @@ namespace OneKeyTools_WPS
 {
     /// <summary>
     /// GIF工具: the listed image files, in list order, become the frames of an endlessly looping GIF
-    /// written beside the presentation into the same "的元素" folder, with the same numbering, as
-    /// Export2JPG.
+    /// written beside the presentation (on the Desktop while it is unsaved) into the same "的元素"
+    /// folder, with the same numbering, as Export2JPG.
     /// </summary>
     class GIFTool : Form
     {
@@ -50,7 +50,8 @@ namespace OneKeyTools_WPS
                 MessageBox.Show("请先添加图片");
                 return;
             }
-            // Folder and file name as in Export2JPG: "<Path>\<name> 的元素\<name>_<count+1>.gif".
+            // Folder and file name as in Export2JPG: "<Path>\<name> 的元素\<name>_<count+1>.gif", a taken
+            // number passed over.
             string filename = WpsPptAddin.app.ActivePresentation.Name;
             if (filename.Contains(".pptx"))
             {
@@ -64,12 +65,13 @@ namespace OneKeyTools_WPS
             {
                 filename = filename.Replace(".dps", "");
             }
-            string objfilepath = WpsPptAddin.app.ActivePresentation.Path + "\\" + filename + " 的元素\\";
+            string objfilepath = (WpsPptAddin.app.ActivePresentation.Path == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : WpsPptAddin.app.ActivePresentation.Path) + "\\" + filename + " 的元素\\";
             if (!Directory.Exists(objfilepath))
             {
                 Directory.CreateDirectory(objfilepath);
             }
             int ObjectCount = new DirectoryInfo(objfilepath).GetFiles().Length + 1;
+            while (File.Exists(objfilepath + filename + "_" + ObjectCount + ".gif")) { ObjectCount++; }
             AnimatedGifEncoder gif = new AnimatedGifEncoder();
             gif.Start(objfilepath + filename + "_" + ObjectCount + ".gif");
             gif.SetDelay((int)numInterval.Value);

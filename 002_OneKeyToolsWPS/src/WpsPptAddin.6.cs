@@ -14,8 +14,8 @@ namespace OneKeyTools_WPS
         /// <summary>
         /// Exports every shape in the current selection as a JPG. When slides are selected instead,
         /// it exports only the picture shapes on them. Both cases write into a folder named
-        /// "&lt;presentation name&gt; 的元素" beside the presentation, then open that folder in
-        /// Explorer.
+        /// "&lt;presentation name&gt; 的元素" beside the presentation (on the Desktop while it has never
+        /// been saved), then open that folder in Explorer.
         /// </summary>
         public void Export2JPG(Office.IRibbonControl ctrl)
         {
@@ -45,8 +45,9 @@ namespace OneKeyTools_WPS
                 }
                 // Path has no trailing separator, so one is added. The trailing "\\" lets file
                 // names be appended directly. For example, "D:\\talks" and "deck" give
-                // "D:\\talks\\deck 的元素\\".
-                string objfilepath = app.ActivePresentation.Path + "\\" + filename + " 的元素\\";
+                // "D:\\talks\\deck 的元素\\". An unsaved presentation has no Path: the Desktop
+                // stands in.
+                string objfilepath = (app.ActivePresentation.Path == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : app.ActivePresentation.Path) + "\\" + filename + " 的元素\\";
                 if (!Directory.Exists(objfilepath))
                 {
                     // CreateDirectory is only reached when the folder is missing, so an existing
@@ -62,8 +63,10 @@ namespace OneKeyTools_WPS
                     // The number is the count of files already in the folder plus one (the i terms
                     // cancel). The folder is re-read for every shape, so numbering carries on past
                     // earlier exports. For example, with 3 files present, the next shape is saved
-                    // as "deck_4.jpg". Any other file in the folder also raises the count.
+                    // as "deck_4.jpg". Any other file in the folder also raises the count, and a
+                    // number whose file is still there (an earlier one was deleted) is passed over.
                     int ObjectCount = Folder.GetFiles().Length + i - i + 1;
+                    while (File.Exists(objfilepath + filename + "_" + ObjectCount + ".jpg")) { ObjectCount++; }
                     string picturename = filename + "_" + ObjectCount;
                     pb.ExportJPG(Shape, objfilepath + picturename + ".jpg");
 
@@ -89,7 +92,7 @@ namespace OneKeyTools_WPS
                 {
                     filename = filename.Replace(".dps", "");
                 }
-                string objfilepath = app.ActivePresentation.Path + "\\" + filename + " 的元素\\";
+                string objfilepath = (app.ActivePresentation.Path == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : app.ActivePresentation.Path) + "\\" + filename + " 的元素\\";
                 if (!Directory.Exists(objfilepath))
                 {
                     Directory.CreateDirectory(objfilepath);
@@ -109,6 +112,7 @@ namespace OneKeyTools_WPS
                             // Same numbering rule as above: existing file count plus one,
                             // recounted for each picture.
                             int ObjectCount = Folder.GetFiles().Length + i - i + 1;
+                            while (File.Exists(objfilepath + filename + "_" + ObjectCount + ".jpg")) { ObjectCount++; }
                             string picturename = filename + "_" + ObjectCount;
                             pb.ExportJPG(Shape, objfilepath + picturename + ".jpg");
                         }
@@ -146,7 +150,7 @@ namespace OneKeyTools_WPS
                 {
                     filename = filename.Replace(".dps", "");
                 }
-                string objfilepath = app.ActivePresentation.Path + "\\" + filename + " 的元素\\";
+                string objfilepath = (app.ActivePresentation.Path == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : app.ActivePresentation.Path) + "\\" + filename + " 的元素\\";
                 if (!Directory.Exists(objfilepath))
                 {
                     Directory.CreateDirectory(objfilepath);
@@ -158,6 +162,7 @@ namespace OneKeyTools_WPS
                     // Counts every file in the folder, including JPGs from the other export, plus
                     // one.
                     int ObjectCount = Folder.GetFiles().Length + i - i + 1;
+                    while (File.Exists(objfilepath + filename + "_" + ObjectCount + ".tiff")) { ObjectCount++; }
                     string picturename = filename + "_" + ObjectCount;
                     pb.ExportTIFF(Shape, objfilepath + picturename + ".tiff");
 
@@ -181,7 +186,7 @@ namespace OneKeyTools_WPS
                 {
                     filename = filename.Replace(".dps", "");
                 }
-                string objfilepath = app.ActivePresentation.Path + "\\" + filename + " 的元素\\";
+                string objfilepath = (app.ActivePresentation.Path == "" ? Environment.GetFolderPath(Environment.SpecialFolder.Desktop) : app.ActivePresentation.Path) + "\\" + filename + " 的元素\\";
                 if (!Directory.Exists(objfilepath))
                 {
                     Directory.CreateDirectory(objfilepath);
@@ -196,6 +201,7 @@ namespace OneKeyTools_WPS
                         {
                             DirectoryInfo Folder = new DirectoryInfo(objfilepath);
                             int ObjectCount = Folder.GetFiles().Length + i - i + 1;
+                            while (File.Exists(objfilepath + filename + "_" + ObjectCount + ".tiff")) { ObjectCount++; }
                             string picturename = filename + "_" + ObjectCount;
                             pb.ExportTIFF(Shape, objfilepath + picturename + ".tiff");
                         }
