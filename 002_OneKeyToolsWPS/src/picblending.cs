@@ -132,12 +132,15 @@ namespace OneKeyTools_WPS
                 metaFile.Save(EmfPath);
                 metaFile.Dispose();
 
-                Win32ClipboardAPI.CloseClipboard();
                 return true;
             }
             catch
             {
                 return false;
+            }
+            finally
+            {
+                Win32ClipboardAPI.CloseClipboard();
             }
         }
         public bool ExportPNG(PowerPoint.Shape Shape, string PNGPath)
@@ -152,12 +155,15 @@ namespace OneKeyTools_WPS
                 bmp.Save(PNGPath, System.Drawing.Imaging.ImageFormat.Png);
                 bmp.Dispose();
                 metaFile.Dispose();
-                Win32ClipboardAPI.CloseClipboard();
                 return true;
             }
             catch
             {
                 return false;
+            }
+            finally
+            {
+                Win32ClipboardAPI.CloseClipboard();
             }
         }
         public bool ExportTIFF(PowerPoint.Shape Shape, string TIFFPath)
@@ -169,6 +175,7 @@ namespace OneKeyTools_WPS
                 Image image;
                 image = Clipboard.GetImage();
                 image.Save(TIFFPath, System.Drawing.Imaging.ImageFormat.Tiff);
+                image.Dispose();
                 return true;
             }
             catch
@@ -202,6 +209,7 @@ namespace OneKeyTools_WPS
                 Metafile metaFile = (Metafile)(new Metafile(Win32ClipboardAPI.GetClipboardData(14u), false)).Clone();
 
                 metaFile.Save(EmfPath);
+                metaFile.Dispose();
                 Win32ClipboardAPI.CloseClipboard();
 
                 // The bitmap is loaded back from the saved EMF file, so EmfPath must be writable
@@ -218,6 +226,7 @@ namespace OneKeyTools_WPS
             }
             catch
             {
+                Win32ClipboardAPI.CloseClipboard();
                 bmp = null;
             }
             return bmp;
