@@ -238,13 +238,12 @@ namespace OneKeyTools_WPS
             }
         }
 
+        private Form enforceAlignFrm = null;
         /**
          * 增强对齐
          **/
         public void EnhancedAlign(Office.IRibbonControl ctrl)
         {
-            // The form variable is local and starts as null, so every click opens a new window.
-            Form enforceAlignFrm = null;
             if ((enforceAlignFrm == null) || enforceAlignFrm.IsDisposed)
             {
                 enforceAlignFrm = new EnhancedAlign();
@@ -254,12 +253,12 @@ namespace OneKeyTools_WPS
                 enforceAlignFrm.Show();
             }
         }
+        private Form classicsAlignFrm = null;
         /**
          * 传统对齐
          **/
         public void ClassicsAlign(Office.IRibbonControl ctrl)
         {
-            Form classicsAlignFrm = null;
             if ((classicsAlignFrm == null) || classicsAlignFrm.IsDisposed)
             {
                 classicsAlignFrm = new ClassicsAlign();
@@ -431,12 +430,12 @@ namespace OneKeyTools_WPS
             }
         }
 
+        private Form enhancedRotationFrm = null;
         /**
          * 增强旋转
          **/
         public void EnhancedRotation(Office.IRibbonControl ctrl)
         {
-            Form enhancedRotationFrm = null;
             if ((enhancedRotationFrm == null) || enhancedRotationFrm.IsDisposed)
             {
                 enhancedRotationFrm = new EnhancedRotation();
@@ -510,12 +509,12 @@ namespace OneKeyTools_WPS
             }
         }
 
+        private Form batchDupliteFrm = null;
         /**
          * 批量复制
          **/
         public void BatchDuplicate(Office.IRibbonControl ctrl)
         {
-            Form batchDupliteFrm = null;
             if ((batchDupliteFrm == null) || batchDupliteFrm.IsDisposed)
             {
                 batchDupliteFrm = new BatchDuplicate();
@@ -525,18 +524,18 @@ namespace OneKeyTools_WPS
             }
         }
 
+        private Form rectangleCopyFrm = null;
         /**
          * 矩形复制
          **/
         public void RectangleCopy(Office.IRibbonControl ctrl)
         {
-            Form batchDupliteFrm = null;
-            if ((batchDupliteFrm == null) || batchDupliteFrm.IsDisposed)
+            if ((rectangleCopyFrm == null) || rectangleCopyFrm.IsDisposed)
             {
-                batchDupliteFrm = new RectangleCopy();
+                rectangleCopyFrm = new RectangleCopy();
 
                 NativeWindow win = NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
-                batchDupliteFrm.Show();
+                rectangleCopyFrm.Show();
             }
         }
 
@@ -705,12 +704,12 @@ namespace OneKeyTools_WPS
         /**
          * unite or split
          **/
+        private Form unionText = null;
         /**
          * 文本合并
          **/
         public void TextUnite(Office.IRibbonControl ctrl)
         {
-            Form unionText = null;
             if ((unionText == null) || unionText.IsDisposed)
             {
                 unionText = new TextUnite();

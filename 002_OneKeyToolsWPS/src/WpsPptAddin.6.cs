@@ -213,13 +213,13 @@ namespace OneKeyTools_WPS
             MessageBox.Show("可选中形状和图片元素导出为EMF；选中多页幻灯片，只导出其中的图片元素");
             
         }
+        private GIFTool fm2 = null;
         /// <summary>
-        /// Opens the animated-image tool. fm2 starts as null on every call, so each click always
-        /// creates and shows a new window.
+        /// Opens the animated-image tool. fm2 keeps its window, so a click while it is open opens
+        /// no second one.
         /// </summary>
         public void GIFTool(Office.IRibbonControl ctrl)
         {
-            GIFTool fm2 = null;
             if (fm2 == null || fm2.IsDisposed)
             {
                 fm2 = new GIFTool();
